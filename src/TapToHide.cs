@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class TapToHide : MonoBehaviour, IPointerDownHandler
+{
+	public void OnPointerDown(PointerEventData eventData)
+    {
+		gameObject.SetActive (false);
+	}
+}
