@@ -24,7 +24,7 @@ public class MenuBack : MonoBehaviour
     {
         Vector2 anchPos = RectTrns.anchoredPosition;
 
-        if(!MovinBackward)
+        if(!MovingBackward)
         {
             anchPos.x += Time.deltaTime * HeadMenuBack.Instance.GetSpeed(_layerIndex);
         }
@@ -42,7 +42,7 @@ public class MenuBack : MonoBehaviour
 
     public virtual void SetDirection(bool backward)
     {
-        MovinBackward = backward;
+        MovingBackward = backward;
     }
 
     #endregion
@@ -50,7 +50,7 @@ public class MenuBack : MonoBehaviour
     #region FIELDS
 
     protected RectTransform RectTrns;
-    protected bool MovinBackward;
+    protected bool MovingBackward;
 
     #endregion
 }
