@@ -37,8 +37,8 @@ public class SettingsPanel : MonoBehaviour
 		// Interface requires sound manager to initialize
 		if (SoundManager.Instance)
 		{
-			_isMusic = (SoundManager.Instance.MusicVolume == 0) ? false : true;
-			_isSound = (SoundManager.Instance.SoundVolume == 0) ? false : true;
+			_isMusic = SoundManager.Instance.MusicVolume != 0;
+			_isSound = SoundManager.Instance.SoundVolume != 0;
 
 			SoundGroup.alpha = _isSound ? 1.0f : 0.5f;
 			MusicGroup.alpha = _isMusic ? 1.0f : 0.5f;
@@ -56,7 +56,7 @@ public class SettingsPanel : MonoBehaviour
 
 	private void OnMusicSlider(float volume)
 	{
-		if (volume > (float)0)
+		if (volume > 0f)
 		{
 			_isMusic = true;
 			SoundManager.Instance.SetMusicVolume (volume);
@@ -72,7 +72,7 @@ public class SettingsPanel : MonoBehaviour
 
 	private void OnSoundSlider(float volume)
 	{
-		if (volume > (float)0)
+		if (volume > 0f)
 		{
 			_isSound = true;
 			SoundManager.Instance.SetSoundVolume (volume);
