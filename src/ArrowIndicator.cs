@@ -24,9 +24,8 @@ public class ArrowIndicator : MonoBehaviour
     {
         amount = Mathf.Clamp01(amount);
         var range = Mathf.Abs(_maxY - _minY);
-        var dst =  _minY + range * amount;
         Vector2 pos = _rectTrns.anchoredPosition;
-        pos.y = dst;
+        pos.y = _minY + range * amount;
         _rectTrns.anchoredPosition = pos;
     }
 
