@@ -10,12 +10,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, then the branches they rest on, in frames of a quarter second.
-public class JobTests
+// One test for each thing the scripts do, then the branches they rest on, in frames of a quarter second.
+public class ScriptTests
 {
     readonly StringWriter _printed = new();
 
-    public JobTests()
+    public ScriptTests()
     {
         Host.NewScene();
         BillingManager.NoAds = false;
